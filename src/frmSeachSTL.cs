@@ -54,11 +54,10 @@ namespace BelneLix
                 foreach (FileInfo fi in allFile)
                 {
                     filepath = fi.DirectoryName;
-                    // Only these two exact spellings match, so a mixed-case extension such as
-                    // ".Stl" is skipped.
-                    if (fi.Extension == ".stl" || fi.Extension == ".STL")
+                    if (fi.Extension.ToLower() == ".stl")
                     {
-                        filepath = filepath + "\\" + fi;
+                        filepath = filepath + "\\" + fi.Name;
+                        FileList.Add(filepath);
                         main.threedview.LoadFile(filepath);
                         ZoomModelSize(main.xMaxSave, main.yMaxSave, main.zMaxSave, main.xMinSave, main.yMinSave, main.zMinSave);
                         // The fitted factor is scaled down to sixty percent, so the model takes up
@@ -102,7 +101,6 @@ namespace BelneLix
             {
                 MessageBox.Show("请重新加载文件夹");
             }
-            // Nothing is ever added to this list, so callers always get back an empty list.
             return FileList;
         }
         public void jietuAllIamge(string name)
@@ -115,7 +113,7 @@ namespace BelneLix
 
             Bitmap bmp = new Bitmap(680, 501);
             Graphics graph = Graphics.FromImage(bmp);
-            graph.CopyFromScreen(Main.main.Location.X + 270, Main.main.Location.Y + 240, 0, 0, s);
+            graph.CopyFromScreen(Main.main.Location.X + 270, Main.main.Location.Y + 240, 0, 0, bmp.Size);
 
             
             bmp.Save(name + ".png");
@@ -150,6 +148,7 @@ namespace BelneLix
         {
             // The offsets of 90 and 80 are added to the screen position of the hosted view's
             // origin.
+            if (Main.main == null) return;
             dp.X = Main.main.PointToScreen(p).X + 90;
             dp.Y = Main.main.PointToScreen(p).Y + 80;
         }
