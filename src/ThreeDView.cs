@@ -102,7 +102,8 @@ namespace BelneLix
         private void Draw(Graphics g, int width, int height)
         {
             g.Clear(BackColor);
-            double a = rotZ * Math.PI / 180, b = rotX * Math.PI / 180;
+            double sinA = Math.Sin(rotZ * Math.PI / 180), cosA = Math.Cos(rotZ * Math.PI / 180);
+            double sinB = Math.Sin(rotX * Math.PI / 180), cosB = Math.Cos(rotX * Math.PI / 180);
             List<double> depth = new List<double>();
             List<PointF[]> polygon = new List<PointF[]>();
             List<int> light = new List<int>();
@@ -116,10 +117,10 @@ namespace BelneLix
                     for (int k = 0; k < 3; k++)
                     {
                         float[] v = model.vertex[i + k];
-                        double y = v[0] * Math.Sin(a) + v[1] * Math.Cos(a);
-                        x[k] = v[0] * Math.Cos(a) - v[1] * Math.Sin(a);
-                        d[k] = y * Math.Cos(b) - v[2] * Math.Sin(b);
-                        u[k] = y * Math.Sin(b) + v[2] * Math.Cos(b);
+                        double y = v[0] * sinA + v[1] * cosA;
+                        x[k] = v[0] * cosA - v[1] * sinA;
+                        d[k] = y * cosB - v[2] * sinB;
+                        u[k] = y * sinB + v[2] * cosB;
                         points[k] = new PointF((float)(width / 2 + x[k] * viewScale), (float)(height / 2 - u[k] * viewScale));
                     }
                     //法线转向观察者，光从左上前方照来
