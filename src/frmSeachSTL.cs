@@ -56,39 +56,48 @@ namespace BelneLix
                     filepath = fi.DirectoryName;
                     if (fi.Extension.ToLower() == ".stl")
                     {
-                        filepath = filepath + "\\" + fi.Name;
-                        FileList.Add(filepath);
-                        main.threedview.LoadFile(filepath);
-                        ZoomModelSize(main.xMaxSave, main.yMaxSave, main.zMaxSave, main.xMinSave, main.yMinSave, main.zMinSave);
-                        // The fitted factor is scaled down to sixty percent, so the model takes up
-                        // part of the view with a margin around it.
-                        main.objectPlacement.ZoomModelX(ZoomProportionModel * 0.6f);
-                        main.objectPlacement.ZoomModelY(ZoomProportionModel * 0.6f);
-                        main.objectPlacement.ZoomModelZ(ZoomProportionModel * 0.6f);
-                        main.objectPlacement.Modelmiddle();
-                        main.threedview.Refresh();
-                        #region 截图生成缩略图
-                        //文件放进来就截图
-                        main.threedview.toolIsometric_Click();
-                        // The view is redrawn twelve times before the screenshot, so the capture
-                        // is taken after repeated renders of the isometric view.
-                        for (int i = 0; i < 12; i++)
+                        try
                         {
+                            filepath = filepath + "\\" + fi.Name;
+                            FileList.Add(filepath);
+                            main.threedview.LoadFile(filepath);
+                            ZoomModelSize(main.xMaxSave, main.yMaxSave, main.zMaxSave, main.xMinSave, main.yMinSave, main.zMinSave);
+                            // The fitted factor is scaled down to sixty percent, so the model takes up
+                            // part of the view with a margin around it.
+                            main.objectPlacement.ZoomModelX(ZoomProportionModel * 0.6f);
+                            main.objectPlacement.ZoomModelY(ZoomProportionModel * 0.6f);
+                            main.objectPlacement.ZoomModelZ(ZoomProportionModel * 0.6f);
+                            main.objectPlacement.Modelmiddle();
                             main.threedview.Refresh();
+                            #region 截图生成缩略图
+                            //文件放进来就截图
+                            main.threedview.toolIsometric_Click();
+                            // The view is redrawn twelve times before the screenshot, so the capture
+                            // is taken after repeated renders of the isometric view.
+                            for (int i = 0; i < 12; i++)
+                            {
+                                main.threedview.Refresh();
+                            }
+                            #region 将图片存放到原始目录
+                            //将图片存放到原始目录
+                            string saveFilePath = filepath.Substring(0, filepath.Length - 4) + ".png";
+                            main.threedview.GrabScreenshot(bmp, saveFilePath);
+                            #endregion
+                            // Removing the model before the next file loads keeps each thumbnail
+                            // showing only its own model.
+                            main.threedview.toolStripButtonDelete_Click();
+                            main.threedview.Refresh();
+                            #endregion
                         }
-                        #region 将图片存放到原始目录
-                        //将图片存放到原始目录
-                        string saveFilePath = filepath.Substring(0, filepath.Length - 4) + ".png";
-                        main.threedview.GrabScreenshot(bmp, saveFilePath);
-                        #endregion
-                        // Removing the model before the next file loads keeps each thumbnail
-                        // showing only its own model.
-                        main.threedview.toolStripButtonDelete_Click();
-                        main.threedview.Refresh();
-                        #endregion
+                        catch (Exception)
+                        {
+                            main.threedview.toolStripButtonDelete_Click();
+                            MessageBox.Show("请重新加载文件夹");
+                        }
                     }
 
                 }
+                bmp.Dispose();
                 DirectoryInfo[] allDir = dir.GetDirectories();
                 foreach (DirectoryInfo d in allDir)
                 {
