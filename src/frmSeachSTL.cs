@@ -45,7 +45,6 @@ namespace BelneLix
         }
         public ArrayList GetAll(DirectoryInfo dir)
         {
-            BelneLix.model.PrintModel printModel = new BelneLix.model.PrintModel();
             try
             {
                 FileInfo[] allFile = dir.GetFiles();
