@@ -113,12 +113,6 @@ namespace BelneLix
         }
         public void jietuAllIamge(string name)
         {
-            Rectangle bounds;
-            bounds = new Rectangle();
-            bounds = System.Windows.Forms.Screen.GetWorkingArea(this);
-
-            Size s = new Size(bounds.Width, bounds.Height);
-
             Bitmap bmp = new Bitmap(680, 501);
             Graphics graph = Graphics.FromImage(bmp);
             graph.CopyFromScreen(Main.main.Location.X + 270, Main.main.Location.Y + 240, 0, 0, bmp.Size);
