@@ -10,7 +10,7 @@ namespace BelneLix
     public partial class frmSeachSTL : Form
     {
         private Main main;
-        private string modelReplacePath;//要替换的模型文件
+        private string searchPath;//要搜索的文件夹
         private Point p = new Point(0, 0);
         private Point dp = new Point();
         private float ZoomProportionModel;
@@ -27,15 +27,15 @@ namespace BelneLix
         {
             try
             {
-                modelReplacePath = txtPath.Text.Trim();
+                searchPath = txtPath.Text.Trim();
                 // An empty or whitespace-only path is rejected here, before the folder is
                 // searched.
-                if (modelReplacePath == "")
+                if (searchPath == "")
                 {
                     MessageBox.Show("搜索路径错误！");
                     return;
                 }
-                DirectoryInfo folder = new DirectoryInfo(@modelReplacePath);
+                DirectoryInfo folder = new DirectoryInfo(searchPath);
                 GetAll(folder);
             }
             catch (Exception)
@@ -143,7 +143,7 @@ namespace BelneLix
             folder.Description = "请选择要搜索的文件夹！";
             folder.ShowDialog();
             txtPath.Text = folder.SelectedPath;
-            modelReplacePath = txtPath.Text.Trim();
+            searchPath = txtPath.Text.Trim();
         }
 
         private void frmSeachSTL_Resize(object sender, EventArgs e)
